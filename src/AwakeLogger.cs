@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of ClampedValueLogger; logs B when Unity calls Awake.
+/// </summary>
+public class AwakeLogger : MonoBehaviour {
+	
+	public AwakeLogger()
+	{}
+	// Use this for initialization
+	void Awake () {
+		Debug.Log ("B");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void Start () {
+	
+	}
+}

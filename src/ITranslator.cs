@@ -1,0 +1,19 @@
+using UnityEngine;
+using GameFramework; 
+
+/// <summary>
+/// Holds translation state for a chat or message item. itemheight and itemtranslationheight hold
+/// the layout sizes without and with the translation shown.
+/// </summary>
+public interface ITranslator {
+    bool isShowTranslation { get; set; }
+    bool isTranslating { get; set; }
+    string translation_msg { get; set; }
+    string source_msg { get; }
+    bool hasTranslation { get; }
+    float itemheight { get; set; }
+    float itemtranslationheight { get; set; }
+    string from_lang { get; set; }
+	bool canTranslation { get; }
+	bool canshowTips { get; }
+}

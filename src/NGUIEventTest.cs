@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class NGUIEventTest : MonoBehaviour {
+
+
+
+	public NGUIEventTest ()
+	{
+	}
+	
+	/// <summary>
+	/// NGUI sends OnClick as a message to the clicked object's components.
+	/// </summary>
+	public void OnClick()
+	{
+		Debug.Log ("OnClick");
+		
+		RaycastHit hit = new RaycastHit ();	
+		if (UICamera.hoveredObject != null)
+		{
+
+		}
+		
+	}
+}

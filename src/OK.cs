@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class OK : MonoBehaviour
+{
+	
+	public OK ()
+	{
+	}
+	
+	void Start ()
+	{
+		
+	}
+}
