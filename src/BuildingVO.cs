@@ -40,3 +40,9 @@ public enum BuildingSubType
     LEVELUP = 2, //升级
     DESTROY = 3, //拆除
 }
+
+public class BuildingVO
+{
+    public BuildingConstants type;
+    public int level;
+}

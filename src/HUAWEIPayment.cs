@@ -1,6 +1,6 @@
-using GK;
-using GK.I18N;
-using GK.MVC;
+using SELSAVIO;
+using SELSAVIO.I18N;
+using SELSAVIO.MVC;
 using JsonFx.Json;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -72,6 +72,7 @@ public class HUAWEIPayment : IPayment
         try
         {
             isIAPInit = true;
+            HUAWEIPlatformCaller.getProductDetail(getAllProductsID());
         }
         catch (System.Exception ex)
         {

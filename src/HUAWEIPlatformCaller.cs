@@ -1,5 +1,5 @@
-using GK;
-using GK.MVC;
+using SELSAVIO;
+using SELSAVIO.MVC;
 using JsonFx.Json;
 using System.Collections.Generic;
 using UnityEngine;

@@ -120,6 +120,7 @@ public class SDKTrackerCallbacks : MonoBehaviour
 
 	public void onGetProductDetail(string strJson)
 	{
+		HUAWEIPayment.Instance.ProductDetails = JsonFx.Json.JsonReader.Deserialize<HUAWEIPayment.ProductDetailReceive>(strJson).productList;
 	}
 
 	public void delayHideScreenIndicator()

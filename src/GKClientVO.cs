@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the value objects read from the data tables.
+/// </summary>
+public class GKClientVO
+{
+}

@@ -1,0 +1,7 @@
+public static class GKGameVO
+{
+    /// <summary>
+    /// The player's kingdom.
+    /// </summary>
+    public static int kid;
+}

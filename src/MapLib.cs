@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The map's tile library asset.
+/// </summary>
+public class MapLib : ScriptableObject
+{
+}
