@@ -30,7 +30,7 @@ public abstract class SceneTest : IDisposable
         Facade.Instance.RegisterMediator(notes);
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         Application.logMessageReceived -= OnLog;
         Facade.Instance.RemoveMediator(notes);
