@@ -235,7 +235,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        [NonSerialized] internal bool started;
+        internal bool started;
 
         public void Invoke(string methodName, float time)
         {
@@ -525,7 +525,7 @@ namespace UnityEngine
             {
                 foreach (var field in pair.Key.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
                 {
-                    if ((field.Attributes & FieldAttributes.NotSerialized) != 0 || typeof(Delegate).IsAssignableFrom(field.FieldType))
+                    if (typeof(Delegate).IsAssignableFrom(field.FieldType))
                         continue;
                     field.SetValue(pair.Value, CopyValue(field.GetValue(pair.Key), map));
                 }
