@@ -7,7 +7,6 @@ namespace Stat_DragonType
     /// </summary>
     public class DragonSkill
     {
-        public int id;
         public string name;
         public string ico;
         public string effectName;

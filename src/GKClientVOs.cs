@@ -7,13 +7,11 @@ namespace GKClient
 
     public class IapVO
     {
-        public int iap_id;
         public string Name;
     }
 
     public class AllianceVO
     {
-        public long id;
         public string tag;
         public string Name;
         public string leaderName;
@@ -21,7 +19,6 @@ namespace GKClient
 
     public class MessageSummaryVO
     {
-        public long id;
     }
 
     /// <summary>

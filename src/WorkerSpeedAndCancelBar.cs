@@ -8,11 +8,9 @@ using UnityEngine;
 public class WorkerSpeedAndCancelBar : MonoBehaviour
 {
     public UILabel lblTime;
-    public WorkerVO worker;
 
     public void UpdateWorker(WorkerVO worker, GKWindow window, bool showDays)
     {
-        this.worker = worker;
         lblTime.text = Formatter.FormatTime(worker.Lefttime, showDays);
     }
 }

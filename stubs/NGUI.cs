@@ -8,7 +8,6 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     public int width = 100;
-    public int height = 100;
     public Color color = Color.white;
 
     /// <summary>Sizes the widget to its content; with no art here that is its current size.</summary>

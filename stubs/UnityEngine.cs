@@ -85,8 +85,6 @@ namespace UnityEngine
 
         public Transform transform { get { return trans; } }
 
-        public GameObject gameObject { get { return this; } }
-
         public bool activeSelf { get { return active; } }
 
         public bool activeInHierarchy
@@ -162,10 +160,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-
-        public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
-
         /// <summary>Sends the message to this object and then to each of its parents.</summary>
         public void SendMessageUpwards(string methodName, object value = null)
         {
@@ -200,11 +194,7 @@ namespace UnityEngine
             set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
         }
 
-        public int childCount { get { return children.Count; } }
-
         public Transform GetChild(int index) { return children[index]; }
-
-        public Transform Find(string childName) { return children.FirstOrDefault(c => c.name == childName); }
     }
 
     public class Behaviour : Component
@@ -277,8 +267,6 @@ namespace UnityEngine
         internal readonly Type[] types;
 
         public RequireComponent(Type requiredComponent) { types = new[] { requiredComponent }; }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) { types = new[] { requiredComponent, requiredComponent2 }; }
     }
 
     public sealed class WaitForSeconds

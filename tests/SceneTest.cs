@@ -94,9 +94,9 @@ public abstract class SceneTest : IDisposable
             talentVO = new DragonTalentVO { talent_id = 610001, name = "Harvest", desc = "More fruit", ico = "harvest", IsActive = true },
             skills = new List<DragonSkill>
             {
-                new DragonSkill { id = 1, name = "Claw", ico = "claw", effectName = "Attack", Star = 1, starValues = new[] { 0f, 5f, 8f } },
-                new DragonSkill { id = 2, name = "Roar", ico = "roar", effectName = "Defense", IsLock = true, reqLevel = 15, starValues = new[] { 0f, 3f } },
-                new DragonSkill { id = 3, name = "Wing", ico = "wing", effectName = "Speed", Star = 2, starValues = new[] { 0f, 2f, 4f } },
+                new DragonSkill { name = "Claw", ico = "claw", effectName = "Attack", Star = 1, starValues = new[] { 0f, 5f, 8f } },
+                new DragonSkill { name = "Roar", ico = "roar", effectName = "Defense", IsLock = true, reqLevel = 15, starValues = new[] { 0f, 3f } },
+                new DragonSkill { name = "Wing", ico = "wing", effectName = "Speed", Star = 2, starValues = new[] { 0f, 2f, 4f } },
             },
             talents = new List<DragonTalentVO>
             {
