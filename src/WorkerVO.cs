@@ -1,3 +1,5 @@
+using System;
+
 namespace GKClient
 {
     public enum WorkerType
@@ -6,12 +8,20 @@ namespace GKClient
     }
 
     /// <summary>
-    /// A timed job of the city; Lefttime is its time left in seconds.
+    /// A timed job of the city; endTime is when it ends, on the server clock.
     /// </summary>
     public class WorkerVO
     {
         public long id;
         public WorkerType type;
-        public int Lefttime;
+        public long endTime;
+
+        /// <summary>
+        /// The seconds left until endTime on the server clock; never below 0.
+        /// </summary>
+        public int Lefttime
+        {
+            get { return (int)Math.Max(0, endTime - Settings.ServerTime); }
+        }
     }
 }

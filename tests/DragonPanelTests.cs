@@ -50,7 +50,7 @@ public class DragonPanelTests : SceneTest
     [Fact]
     public void PanelOpensOnItsTabWithLoveAndWorker()
     {
-        CityProxy.Instance.workers.Add(new WorkerVO { id = 900, type = WorkerType.DRAGON_STAGE, Lefttime = 90 });
+        CityProxy.Instance.workers.Add(new WorkerVO { id = 900, type = WorkerType.DRAGON_STAGE, endTime = 1003 });
         dragon.IsStagingNeedConfirm = true;
         var view = Open(DRAGON_PROP.UPGRADE);
 
@@ -63,28 +63,30 @@ public class DragonPanelTests : SceneTest
         Assert.Equal(0.03f * 0.76f, view.water.level, 4);
         Assert.Equal("3/100", view.lblLoveValue.text);
         Assert.True(view.speedBar.gameObject.activeSelf);
-        Assert.Equal("00:01:30", view.speedBar.lblTime.text);
+        Assert.Equal("00:00:03", view.speedBar.lblTime.text);
         Assert.True(view.effectStageUpgrading.activeSelf);
         var success = StageSuccessView();
 
         Frames(1.05f);
         Assert.Equal("Stage: Young", success.lblFromStatus.text);
         Assert.Equal("2/100", view.lblLoveValue.text);
+        Assert.Equal("00:00:02", view.speedBar.lblTime.text);
         Frames(3f);
         Assert.Equal("0/100", view.lblLoveValue.text);
         Assert.False(view.IsInvoking("updatetime"));
+        Assert.Equal("00:00:00", view.speedBar.lblTime.text);
+        Assert.False(view.speedBar.IsInvoking("updatetime"));
     }
 
     [Fact]
     public void AFinishedWorkerAsksForTheDragonOnce()
     {
-        var worker = new WorkerVO { id = 900, type = WorkerType.DRAGON_STAGE, Lefttime = 90 };
-        CityProxy.Instance.workers.Add(worker);
+        CityProxy.Instance.workers.Add(new WorkerVO { id = 900, type = WorkerType.DRAGON_STAGE, endTime = 1002 });
         GKFrameManager.Instance.Show("dragon_upgrade_skill_dialog", "dragon_upgrade_skill", null, "smalldetailwindow");
         var view = Open(DRAGON_PROP.UPGRADE);
         Assert.False(view.effectStageUpgrading.activeSelf);
 
-        worker.Lefttime = 0;
+        Frames(2f);
         GKFrameManager.Instance.Show("paymentDialog", "payment_content", null, "fullwindow").CloseWindow();
         GKFrameManager.Instance.Show("other", "other", null, "fullwindow").CloseWindow();
         GKFrameManager.Instance.Show("paymentDialog", "payment_content", null, "fullwindow").CloseWindow();
