@@ -41,7 +41,7 @@ public class EventDelegate
 {
     public delegate void Callback();
 
-    private readonly Callback callback;
+    internal readonly Callback callback;
 
     public EventDelegate(Callback call) { callback = call; }
 

@@ -54,7 +54,7 @@ namespace UnityEngine
         }
 
         /// <summary>Copies the object's tree with its components' saved (public) fields; references
-        /// inside the tree point at the copies.</summary>
+        /// inside the tree, buttons' event delegates included, point at the copies.</summary>
         public static T Instantiate<T>(T original) where T : Object
         {
             var component = original as Component;
@@ -532,6 +532,9 @@ namespace UnityEngine
                 return value;
             if (map.TryGetValue(value, out mapped))
                 return mapped;
+            var del = value as EventDelegate;
+            if (del != null && del.callback.Target != null && map.TryGetValue(del.callback.Target, out mapped))
+                return new EventDelegate((EventDelegate.Callback)Delegate.CreateDelegate(typeof(EventDelegate.Callback), mapped, del.callback.Method));
             var array = value as Array;
             if (array != null)
             {

@@ -19,8 +19,8 @@ public class DragonPanelTests : SceneTest
         StartServer(NewDragon());
     }
 
-    /// <summary>Opens the panel as the game does; the talent items and a row's stars are filled as
-    /// the prefab would.</summary>
+    /// <summary>Opens the panel as the game does; the talent items, a row's stars and its button's
+    /// handler are filled as the prefab would.</summary>
     private DragonPropView Open(DRAGON_PROP tab)
     {
         var data = new Dictionary<string, object> { { "dragon", dragon }, { "type", tab } };
@@ -34,6 +34,7 @@ public class DragonPanelTests : SceneTest
             view.talentPage.itemList.Add(item);
         }
         var template = view.skillPage.itemTemplate;
+        EventDelegate.Add(template.btnUpgrade.onClick, template.OnClickUpgrade);
         template.stars = Enumerable.Range(0, 2).Select(i =>
         {
             var star = new GameObject("star" + i).AddComponent<UISprite>();
@@ -146,10 +147,10 @@ public class DragonPanelTests : SceneTest
         Assert.Equal(rows.AsEnumerable().Reverse(), view.skillPage.listView.items.Cast<DragonSkillItem>());
 
         rows = view.skillPage.listView.items.Cast<DragonSkillItem>().ToList();
-        rows[0].OnClickUpgrade();
+        UICamera.Notify(rows[1].btnUpgrade.gameObject, "OnClick", null);
         var window = GKFrameManager.Instance.GKFrame.windows.Single(w => w != null && w.ID == "dragon_upgrade_skill_dialog");
         var data = (Dictionary<string, object>)window.data;
-        Assert.Same(dragon.skills[0], data["skill"]);
+        Assert.Same(dragon.skills[1], data["skill"]);
         Assert.Same(dragon, data["dragon"]);
         Assert.Equal("smalldetailwindow", window.style);
 
