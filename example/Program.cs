@@ -1,7 +1,7 @@
-// The engine's part for this part of the game: it starts the game server stand-in on a free
-// loopback port, gives the SDK stand-in the account named on the command line, puts the game's boot
-// behaviour in a scene and runs frames until the SDK's sign-in answer has come back (or 50 frames),
-// printing each message the device delivers beside what the game logs.
+// The engine's part for this part of the game: it gives the SDK stand-in the account named on the
+// command line, puts the game's boot behaviour in a scene and runs frames until the SDK's sign-in
+// answer has come back (or 50 frames), printing each message the device delivers beside what the
+// game logs.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -10,10 +10,6 @@ public static class Program
 {
     public static int Main(string[] args)
     {
-        var server = new GameServer(NetProxy.DRAGON_INFO, "{}");
-        server.Start();
-        Settings.ServerPort = server.Port;
-
         if (args.Length > 0)
         {
             KaopuNativeLib.account = new Dictionary<string, string>
@@ -44,7 +40,6 @@ public static class Program
         Console.WriteLine(signedIn
             ? "Signed in after " + frame + " frames as " + line["username"] + " (openid " + line["openid"] + ")"
             : "No sign-in after " + frame + " frames: the SDK has no account");
-        server.Stop();
         return signedIn ? 0 : 1;
     }
 }
