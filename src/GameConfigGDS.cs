@@ -436,9 +436,7 @@ public class GameConfigGDS
 		{
 			if(GDSManager.Instance.gameconfigGDS.ContainsKey (GOLD_FORMULA_SECOND))
 			{
-				// Parsed with the current culture, unlike the dragon and alliance coefficients; on
-				// a comma-decimal locale "-0.16" will not parse as expected.
-				return float.Parse(GDSManager.Instance.gameconfigGDS[GOLD_FORMULA_SECOND]);
+				return float.Parse(GDSManager.Instance.gameconfigGDS[GOLD_FORMULA_SECOND], CultureInfo.InvariantCulture);
 			}
 			return -0.16f;
 		}
@@ -450,9 +448,7 @@ public class GameConfigGDS
 		{
 			if (GDSManager.Instance.gameconfigGDS.ContainsKey (STAMINA_RECOVERY)) 
 			{
-                    // Same current-culture float.Parse as gold_formula_second, so the table text
-                    // must match the device's decimal separator.
-                    return float.Parse(GDSManager.Instance.gameconfigGDS[STAMINA_RECOVERY]);
+                    return float.Parse(GDSManager.Instance.gameconfigGDS[STAMINA_RECOVERY], CultureInfo.InvariantCulture);
 			} 
 			return 0.0694f;
 		}

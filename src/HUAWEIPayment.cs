@@ -163,9 +163,7 @@ public class HUAWEIPayment : IPayment
         //Track purchase event.
         string contentID = productID;
         string contentType = getProductType().ToString();
-        // Revenue is sent as the display string, which may carry a currency prefix, not as a bare
-        // number.
-        string revenue = localizedPriceString(productID);
+        string revenue = IapMapAmount(productID).ToString(System.Globalization.CultureInfo.InvariantCulture);
         string currency = getCurrency();
         GKPlatform.Instance.TrackPurchaseEvent(contentID, contentType, revenue, currency);
 

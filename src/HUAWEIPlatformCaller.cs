@@ -221,8 +221,8 @@ public class HUAWEIPlatformCaller : IPlatForm
             dictionary["gameRoleBalance"] = PlayerProxy.Instance.Gold.ToString();
             dictionary["vipLevel"] = PlayerProxy.Instance.VIP.ToString();
 
-            // Alliance fields are filled only when allianceID > 0. guildLeader reads allianceVO in
-            // that case, so the alliance must already be loaded.
+            // Alliance fields are filled only when allianceID > 0 and, for guildLeader, the
+            // alliance is loaded.
             bool joinAlliance = PlayerProxy.Instance.allianceID > 0;
             GKClient.AllianceVO allianceVO = AllianceProxy.Instance.alliance;
             dictionary["partyName"] = allianceVO == null ? "None" : Utils.AddBrackets(allianceVO.tag, allianceVO.Name);
@@ -235,7 +235,7 @@ public class HUAWEIPlatformCaller : IPlatForm
             dictionary["guildId"] = PlayerProxy.Instance.allianceID;
             dictionary["guildName"] = dictionary["partyName"];
             dictionary["guildLevel"] = joinAlliance ? 1.ToString() : 0.ToString();
-            dictionary["guildLeader"] = joinAlliance ? allianceVO.leaderName : "None";
+            dictionary["guildLeader"] = joinAlliance && allianceVO != null ? allianceVO.leaderName : "None";
 
             dictionary["power"] = PlayerProxy.Instance.Power;
         }

@@ -28,7 +28,11 @@ public class HexTest : MonoBehaviour {
 		
 		tileLib.Add (11 , 11); tileLib.Add (22 , 11); tileLib.Add (44 , 11); tileLib.Add (25 , 11); tileLib.Add (50 , 11); tileLib.Add (37 , 11); 
 		
+		tileLib.Add (13 , 13); tileLib.Add (26 , 13); tileLib.Add (52 , 13); tileLib.Add (41 , 13); tileLib.Add (19 , 13); tileLib.Add (38 , 13); 
+		
 		tileLib.Add (15 , 15); tileLib.Add (30 , 15); tileLib.Add (60 , 15); tileLib.Add (57 , 15); tileLib.Add (51 , 15); tileLib.Add (39 , 15); 
+		
+		tileLib.Add (21 , 21); tileLib.Add (42 , 21); 
 		
 		tileLib.Add (23 , 23); tileLib.Add (46 , 23); tileLib.Add (29 , 23); tileLib.Add (58 , 23); tileLib.Add (53 , 23); tileLib.Add (43 , 23); 
 		

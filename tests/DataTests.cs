@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using SELSAVIO.I18N;
 using Xunit;
 
@@ -94,6 +95,13 @@ public class DataTests : SceneTest
         Assert.Equal(9, GameConfigGDS.vip_fte_level);
         Assert.Equal(0.25f, GameConfigGDS.again_alliance_building_value_coe);
         Assert.False(GameConfigGDS.ui_blur_effect_switch);
+
+        config[GameConfigGDS.GOLD_FORMULA_SECOND] = "-0.25";
+        config[GameConfigGDS.STAMINA_RECOVERY] = "0.5";
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try { Assert.Equal(new[] { -0.25f, 0.5f }, new[] { GameConfigGDS.gold_formula_second, GameConfigGDS.stamina_recovery }); }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]

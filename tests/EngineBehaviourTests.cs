@@ -82,6 +82,7 @@ public class EngineBehaviourTests : SceneTest
         Assert.Equal(3, hex.tileLib[33]);
         Assert.Equal(9, hex.tileLib[36]);
         Assert.Equal(63, hex.tileLib[63]);
+        Assert.Equal(new[] { 13, 21, 64 }, new[] { hex.tileLib[41], hex.tileLib[42], hex.tileLib.Count });
         Assert.Empty(logs);
     }
 

@@ -89,7 +89,7 @@ public class PaymentTests : SceneTest
         PaymentProxy.Instance.showScreenIndicator();
         platform.INotifyPaymentSuccess();
         Assert.False(PaymentProxy.Instance.indicatorShown);
-        Assert.Equal(new[] { GOLD_5, "Consumable", "CNY 30.00", "CNY" }, AppsFlyer.events.Single().Value);
+        Assert.Equal(new[] { GOLD_5, "Consumable", "30", "CNY" }, AppsFlyer.events.Single().Value);
         Assert.Equal("Pile of Gold purchased successfully!", ToasterProxy.Instance.toaster.text);
         Assert.Equal(3002, ((SELSAVIO.MVC.IAPCompletedNotication)notes.heard.Single()).iap.iap_id);
 
