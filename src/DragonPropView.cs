@@ -203,7 +203,7 @@ public class DragonPropView : GKContent
     /// opens the level dialog. Other tabs open the dialog at once.
     /// </summary>
     public void playEffectLevelUpgrade() {
-        if (tabPage.CurrentPageIndex == 0)
+        if (tabPage.CurrentPageIndex == (int)DRAGON_PROP.UPGRADE)
         {
             effectLevelUp.SetActive(true);
             Invoke("hideEffectLevelUpgrade", 1);
@@ -224,7 +224,7 @@ public class DragonPropView : GKContent
     /// in UpgradeDragon, delayed 1 second when the effect plays.
     /// </summary>
     public void playEffectStageUpgrade(DragonVO dragon,int gold) {
-        if (tabPage.CurrentPageIndex == 0)
+        if (tabPage.CurrentPageIndex == (int)DRAGON_PROP.UPGRADE)
         {
             if (gold > 0)
             {

@@ -251,7 +251,7 @@ public class HUAWEIPlatformCaller : IPlatForm
         Dictionary<string, object> userInfoDict = JsonReader.Deserialize<Dictionary<string, object>>(userInfo);  //解析json
         if (!userInfoDict.ContainsKey("error"))
         {
-            m_platform = 7;
+            m_platform = (int)PlatformRules.KAOPU;
             m_platformToken = (string)userInfoDict["verifyurl"];
             m_UserName = (string)userInfoDict["username"];
             m_platformUID = (string)userInfoDict["openid"];
