@@ -122,18 +122,18 @@ public class DragonPropView : GKContent
     /// </summary>
     private void updatetime()
     {
-        bool b = false;
+        bool hasLove = false;
         if (dragon.loveValue > 0)
         {
             lblLoveValue.text = dragon.loveValue + "/" + dragon.maxLoveValue;
-            b = true;
+            hasLove = true;
 
         }
         else
         {
             lblLoveValue.text = "0/" + dragon.maxLoveValue;
         }
-        if (!b)
+        if (!hasLove)
         {
             CancelInvoke("updatetime");
         }

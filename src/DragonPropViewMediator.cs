@@ -73,15 +73,15 @@ public class DragonPropViewMediator : GKContentMediator
 	/// </summary>
 	public override IDictionary<string, System.Action<INotification>> ListNotificationInterests()
 	{
-		var noticals = new Dictionary<string, System.Action<INotification>>();
-		noticals.Add("update_dragon_status", UpdateData);
-        noticals.Add("open_dragon_upgradelevel", OpenDragonUpgradeLevel);
-        noticals.Add("dragon_stage_upgrade", OpenDragonUpgradeStage);
-        noticals.Add("hide_dragon_upgrade_buttoneffect", hideDragonUpgradeButton);
-        noticals.Add("hide_dragon_stagetupgrading_effect",   hideDragonStageUpgradingEffect);
-        noticals.Add("show_iap_view",   hideDragonStageUpgradingEffect);
-        noticals.Add("CloseWindowNotication", updateDragonStageUpgradingEffect);
-		return noticals;
+		var interests = new Dictionary<string, System.Action<INotification>>();
+		interests.Add("update_dragon_status", UpdateData);
+        interests.Add("open_dragon_upgradelevel", OpenDragonUpgradeLevel);
+        interests.Add("dragon_stage_upgrade", OpenDragonUpgradeStage);
+        interests.Add("hide_dragon_upgrade_buttoneffect", hideDragonUpgradeButton);
+        interests.Add("hide_dragon_stagetupgrading_effect",   hideDragonStageUpgradingEffect);
+        interests.Add("show_iap_view",   hideDragonStageUpgradingEffect);
+        interests.Add("CloseWindowNotication", updateDragonStageUpgradingEffect);
+		return interests;
 	}
 
 	private void UpdateData(INotification noti)

@@ -88,20 +88,20 @@ public class DragonSkillItem : ViewListItem
     {
         var pos = skillIco.transform.localPosition;
         pos.x += skillIco.width / 2f;
-        string text2 = skill.effectName; 
-        text2 = text2 + "\n";
+        string tipText = skill.effectName; 
+        tipText = tipText + "\n";
        
         // The tooltip shows the current rank's bonus and either the next rank's bonus or the max
         // label.
-        text2 = text2 + SELSAVIO.I18N.I18n.T("this.rank")+": +"+(skill.effectValue(skill.Star))+"%\n";
+        tipText = tipText + SELSAVIO.I18N.I18n.T("this.rank")+": +"+(skill.effectValue(skill.Star))+"%\n";
         if (skill.HasMaxStar)
         {
-            text2 = text2 + SELSAVIO.I18N.I18n.T("common.max");
+            tipText = tipText + SELSAVIO.I18N.I18n.T("common.max");
         }
         else {
-            text2 = text2 + SELSAVIO.I18N.I18n.T("next.rank") + ": +" + (skill.effectValue(skill.Star+1))+"%";
+            tipText = tipText + SELSAVIO.I18N.I18n.T("next.rank") + ": +" + (skill.effectValue(skill.Star+1))+"%";
         }
-        UIItemTip.Show(skill.name, text2, skillIco.width, UICamera.current.GetComponent<Camera>().WorldToScreenPoint(skillIco.transform.position), true);
+        UIItemTip.Show(skill.name, tipText, skillIco.width, UICamera.current.GetComponent<Camera>().WorldToScreenPoint(skillIco.transform.position), true);
 
     }
 }

@@ -156,18 +156,18 @@ public class DragonStageSuccess : GKContent
 		var pos = icoTalent.transform.localPosition;
 		pos.x += icoTalent.width / 2f;
 		
-		string text2 = string.Empty;
+		string tipText = string.Empty;
 		// A green status line is shown only while the talent is active or cooling down. Otherwise
 		// the tooltip shows just a blank line and the description.
 		if (talentVO.IsActive)
 		{
-			text2 = "[66FF71]" + SELSAVIO.I18N.I18n.T("common.dragontalent.activing") + "[-]";
+			tipText = "[66FF71]" + SELSAVIO.I18N.I18n.T("common.dragontalent.activing") + "[-]";
 		}
 		else if (talentVO.IsCoolDown)
 		{
-			text2 = "[66FF71]" + SELSAVIO.I18N.I18n.T("common.dragontalent.cooldowning") + "[-]";
+			tipText = "[66FF71]" + SELSAVIO.I18N.I18n.T("common.dragontalent.cooldowning") + "[-]";
 		}
 
-		UIItemTip.Show(talentVO.name, text2 + "\n" + talentVO.desc, icoTalent.width, UICamera.current.GetComponent<Camera>().WorldToScreenPoint(icoTalent.transform.position), true);
+		UIItemTip.Show(talentVO.name, tipText + "\n" + talentVO.desc, icoTalent.width, UICamera.current.GetComponent<Camera>().WorldToScreenPoint(icoTalent.transform.position), true);
 	}
 }

@@ -53,8 +53,8 @@ public class DragonStageViewMediator : GKContentMediator
 	
 	public override IDictionary<string, System.Action<INotification>> ListNotificationInterests()
 	{
-		var noticals = new Dictionary<string, System.Action<INotification>>();
+		var interests = new Dictionary<string, System.Action<INotification>>();
 		
-		return noticals;
+		return interests;
 	}
 }

@@ -7,7 +7,7 @@ using UnityEngine;
 public class HexCellDataLayer : MonoBehaviour
 {
     public Renderer tile;
-    public TweenPosition obj;
+    public TweenPosition objectTween;
     public GameObject teleportEffect;
     public GameObject allianceBuildingEffect;
     public GameObject invokeAllianceBuildingEffect;
@@ -21,7 +21,7 @@ public class HexCellDataLayer : MonoBehaviour
     {
         this.vo = vo;
         gameObject.SetActive(true);
-        obj.gameObject.SetActive(true);
+        objectTween.gameObject.SetActive(true);
     }
 
     public void UpdateColor(Color color)
@@ -34,11 +34,11 @@ public class HexCellDataLayer : MonoBehaviour
     /// </summary>
     public void Move(int state, float time, float height)
     {
-        obj.from = obj.transform.localPosition;
-        obj.to = new Vector3(obj.from.x, state == 0 ? 0f : height, obj.from.z);
-        obj.duration = time;
-        obj.ResetToBeginning();
-        obj.Play();
+        objectTween.from = objectTween.transform.localPosition;
+        objectTween.to = new Vector3(objectTween.from.x, state == 0 ? 0f : height, objectTween.from.z);
+        objectTween.duration = time;
+        objectTween.ResetToBeginning();
+        objectTween.Play();
     }
 
     public void PlayTeleportAnim()

@@ -115,14 +115,14 @@ public class IapGDS : GKClientVO
         {
             // Both strings must deserialize to arrays; a null result makes the Length reads below
             // throw before anything is cached.
-            int[][] temp2 = JsonReader.Deserialize<int[][]>(Utils.ParseCSVArray(alliance_gift));
-            int[][] temp = JsonReader.Deserialize<int[][]>(Utils.ParseCSVArray(iap_reward));
-            int alliance_len = temp2.Length;
-            int normal_len = temp.Length;
+            int[][] alliance_rows = JsonReader.Deserialize<int[][]>(Utils.ParseCSVArray(alliance_gift));
+            int[][] normal_rows = JsonReader.Deserialize<int[][]>(Utils.ParseCSVArray(iap_reward));
+            int alliance_len = alliance_rows.Length;
+            int normal_len = normal_rows.Length;
             int cnt = alliance_len+normal_len;
             giftArray = new int[cnt][];
-            System.Array.Copy(temp, 0, giftArray, 0, normal_len);
-            System.Array.Copy(temp2, 0, giftArray, normal_len, alliance_len);
+            System.Array.Copy(normal_rows, 0, giftArray, 0, normal_len);
+            System.Array.Copy(alliance_rows, 0, giftArray, normal_len, alliance_len);
         }
         // Callers get the cached array itself, so changing its rows changes what every later call
         // returns.

@@ -92,9 +92,9 @@ public class MapTests : SceneTest
 
         cell.Move(1, 0.2f, 10f);
         Frames(0.25f);
-        Assert.Equal(10f, data.obj.transform.localPosition.y);
+        Assert.Equal(10f, data.objectTween.transform.localPosition.y);
         cell.Move(0);
         Frames(0.35f);
-        Assert.Equal(0f, data.obj.transform.localPosition.y);
+        Assert.Equal(0f, data.objectTween.transform.localPosition.y);
     }
 }
