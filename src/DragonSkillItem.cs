@@ -86,8 +86,6 @@ public class DragonSkillItem : ViewListItem
     
     public void ShowTooltip()
     {
-        var pos = skillIco.transform.localPosition;
-        pos.x += skillIco.width / 2f;
         string tipText = skill.effectName; 
         tipText = tipText + "\n";
        

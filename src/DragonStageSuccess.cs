@@ -153,8 +153,6 @@ public class DragonStageSuccess : GKContent
 
 	public void ShowTooltip()
 	{
-		var pos = icoTalent.transform.localPosition;
-		pos.x += icoTalent.width / 2f;
 		
 		string tipText = string.Empty;
 		// A green status line is shown only while the talent is active or cooling down. Otherwise

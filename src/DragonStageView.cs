@@ -97,8 +97,6 @@ public class DragonStageView : GKContent
 	
 	public void ShowTooltip()
 	{
-		var pos = effectIco.transform.localPosition;
-		pos.x += effectIco.width / 2f;
 		
 		UIItemTip.Show(dragon.talentName, dragon.talentDesc, effectIco.width, UICamera.current.GetComponent<Camera>().WorldToScreenPoint(effectIco.transform.position), true);
 	}

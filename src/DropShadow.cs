@@ -20,7 +20,7 @@ public class DropShadow : MonoBehaviour
 	{
 		// One full swing every period seconds, so period must be nonzero; real time keeps it
 		// moving while timeScale is zero.
-		float radians = 2.0f * (float)Mathf.PI * Time.realtimeSinceStartup / period;
+		float radians = 2.0f * Mathf.PI * Time.realtimeSinceStartup / period;
 		float maxRadians = Mathf.Sin (radians) * Mathf.Deg2Rad * maxAngle;
 		Vector3 lp = Vector3.zero;
 		Vector3 fp = new Vector3(0.0f, -radius, 0.0f);

@@ -58,9 +58,7 @@ public class MonsterGDS
 	/// </summary>
 	private string ParseCSVArray(string src)
 	{
-		string temp1 = src.Replace('{', '[');
-		string temp2 = temp1.Replace('}', ']');
-		return temp2;
+		return src.Replace('{', '[').Replace('}', ']');
 	}
 	/// <summary>
 	/// Keeps only RESOURCE rows and turns each into {arr[1], arr[2]}; rows of any other type are

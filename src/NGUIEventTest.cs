@@ -15,7 +15,6 @@ public class NGUIEventTest : MonoBehaviour {
 	{
 		Debug.Log ("OnClick");
 		
-		RaycastHit hit = new RaycastHit ();	
 		if (UICamera.hoveredObject != null)
 		{
 

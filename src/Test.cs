@@ -63,7 +63,7 @@ public class Test : MonoBehaviour
 
 		// Resources.Load searches every Resources folder and returns null when no MapLib matches
 		// the path.
-		MapLib lib = Resources.Load<MapLib>("-MapLib");
+		Resources.Load<MapLib>("-MapLib");
 
 	}
 }

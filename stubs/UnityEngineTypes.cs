@@ -103,10 +103,6 @@ namespace UnityEngine
         public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
     }
 
-    public struct RaycastHit
-    {
-    }
-
     public enum TextureWrapMode { Repeat, Clamp }
 
     public class Texture : Object
