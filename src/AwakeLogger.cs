@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class AwakeLogger : MonoBehaviour {
 	
-	public AwakeLogger()
-	{}
 	// Use this for initialization
 	void Awake () {
 		Debug.Log ("B");

@@ -3,10 +3,6 @@ using UnityEngine;
 public class ClampedValueLogger : AwakeLogger
 {
 	public int Value = 10;
-	public ClampedValueLogger()
-	{
-	}
-	
 	public void Awake ()
 	{
 	}

@@ -6,10 +6,6 @@ public class EventListernTest : MonoBehaviour
 	public Transform btn02;
 	static UIEventListener.VoidDelegate ckn;
 	
-	public EventListernTest ()
-	{
-	}
-	
 	private void Start ()
 	{	
 		// Get adds a UIEventListener if missing; assigning onClick replaces any earlier handler

@@ -5,10 +5,6 @@ public class EventUITest : MonoBehaviour
 	
 	public UIButton _btn;
 	
-	public EventUITest ()
-	{
-	}
-	
 	private void Awake ()
 	{
 		// Add appends to the button's list, so other click handlers keep running.

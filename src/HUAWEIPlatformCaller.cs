@@ -12,10 +12,6 @@ public class HUAWEIPlatformCaller : IPlatForm
 {
     private static AndroidJavaClass KaopuNativeLib = new AndroidJavaClass("com.rok.kaopu.KaopuNativeLib");
 
-    public HUAWEIPlatformCaller()
-    {
-    }
-
     public static void auth()
     {
         // The unityPlayer handle is created and disposed around each call but never used by the

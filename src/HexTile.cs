@@ -5,10 +5,6 @@ using UnityEngine;
 public class HexTile : MonoBehaviour
 {
 	private Mesh mesh;
-	public HexTile ()
-	{
-	}
-	
 	private void Start ()
 	{
 		var filter = GetComponent<MeshFilter> ();

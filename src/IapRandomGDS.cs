@@ -8,9 +8,6 @@ public class IapRandomGDS : GKClientVO
 	public string IAP_ID_LIST;
 	public int REFRESH_TIME;
 	public int REFRESH_WEIGHT;
-	public IapRandomGDS ()
-	{
-	}
 	/// <summary>
 	/// Parse the id list.
 	/// </summary>

@@ -6,8 +6,4 @@ public class LocalizationGDS
 	public string S_KEY;
 
 	public string S_CONTENT;
-
-	public LocalizationGDS()
-	{
-	}
 }

@@ -4,10 +4,6 @@ public class NGUIEventTest : MonoBehaviour {
 
 
 
-	public NGUIEventTest ()
-	{
-	}
-	
 	/// <summary>
 	/// NGUI sends OnClick as a message to the clicked object's components.
 	/// </summary>

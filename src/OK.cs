@@ -3,10 +3,6 @@ using UnityEngine;
 public class OK : MonoBehaviour
 {
 	
-	public OK ()
-	{
-	}
-	
 	void Start ()
 	{
 		

@@ -7,10 +7,6 @@ public class ReporterGUI : MonoBehaviour
 {
     private Reporter reporter;
 
-	public ReporterGUI()
-	{
-	}
-
 	private void  Awake()
     {
         // Requires a Reporter on this same GameObject; OnGUI dereferences it on every call.

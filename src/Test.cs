@@ -55,9 +55,6 @@ public class Test : MonoBehaviour
 		}		
 	}
 
-	public Test()
-	{ }
-	
 	void Start ()
 	{
 
