@@ -66,9 +66,9 @@ public class MonsterGDS
 	/// </summary>
 	public void ParseCost(out System.Collections.Generic.List<int[]> _cost)
 	{
-		int[][] temp = JsonReader.Deserialize<int[][]>(ParseCSVArray(BUILD_COST));
+		int[][] rows = JsonReader.Deserialize<int[][]>(ParseCSVArray(BUILD_COST));
 		_cost = new System.Collections.Generic.List<int[]>();
-		foreach (int[] arr in temp)
+		foreach (int[] arr in rows)
 		{
             RewardTypeConstants rtp = (RewardTypeConstants)arr[0];
             switch (rtp)
@@ -87,9 +87,9 @@ public class MonsterGDS
     /// </summary>
     public void ParseCost(out Dictionary<CostConstants, int> _cost)
     {
-        int[][] temp = JsonReader.Deserialize<int[][]>(ParseCSVArray(BUILD_COST));
+        int[][] rows = JsonReader.Deserialize<int[][]>(ParseCSVArray(BUILD_COST));
         _cost = new Dictionary<CostConstants, int>();
-        foreach (int[] arr in temp)
+        foreach (int[] arr in rows)
         {
             RewardTypeConstants rtp = (RewardTypeConstants)arr[0];
             switch (rtp)

@@ -73,9 +73,9 @@ public class MonsterGameGDS : GKClientVO
 	/// </summary>
 	public void ParseRewardsDisplay(out int[][] arr)
 	{
-		int[][] temp = JsonReader.Deserialize<int[][]>(Utils.ParseCSVArray(rewards_display));
-		int len = temp.Length;
+		int[][] rows = JsonReader.Deserialize<int[][]>(Utils.ParseCSVArray(rewards_display));
+		int len = rows.Length;
 		arr = new int[len][];
-		System.Array.Copy(temp, 0, arr, 0, len);
+		System.Array.Copy(rows, 0, arr, 0, len);
 	}
 }
