@@ -232,17 +232,13 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>The device's saved settings; nothing here saves one, so each key gives its default.</summary>
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-
         public static int GetInt(string key, int defaultValue)
         {
-            int value;
-            return ints.TryGetValue(key, out value) ? value : defaultValue;
+            return defaultValue;
         }
-
-        public static void SetInt(string key, int value) { ints[key] = value; }
     }
 
     /// <summary>A Java object handed over the bridge.</summary>
